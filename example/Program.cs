@@ -1,7 +1,7 @@
 // The start: a console host that plays the engine's part for the game's scripts. It loads scene
 // "Fisrt" on an 800 x 480 screen, draws its first frame, then reads commands from standard input until its end or quit:
 //   click NAME  presses, in the next frame, the button drawn under that name (the start of its
-//               text or of its texture's name)
+//               text or of its texture's name), then runs one more frame that draws what it did
 //   steer X     holds the Horizontal axis at X, from -1 to 1, and tilts the device the same way
 //   run N       runs N frames
 // and prints the screen after each. An optional argument names the platform, such as Android.
@@ -42,12 +42,8 @@ public static class Program {
 		if (verb == "click" && arg != "" && GUI.buttons.Any(b => b.Key.StartsWith(arg, StringComparison.OrdinalIgnoreCase))) {
 			Rect r = GUI.buttons.First(b => b.Key.StartsWith(arg, StringComparison.OrdinalIgnoreCase)).Value;
 			Engine.click = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
-			string shown = Engine.scene;
 			Engine.Frame();
-			// A scene that the click loads is drawn once, so that its buttons are on the screen.
-			if (Engine.scene != shown) {
-				Engine.Frame();
-			}
+			Engine.Frame();
 		} else if (verb == "steer" && float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out x) && Math.Abs(x) <= 1) {
 			Input.horizontal = x;
 			Input.acceleration = new Vector3(-x, 0, 0);
@@ -65,7 +61,7 @@ public static class Program {
 	// The scene and its other objects, the buttons drawn in the last frame, the enabled texts, the
 	// music, the one-shot sounds since the last print, the saved values, and each tagged object.
 	static void Print() {
-		Console.WriteLine("scene " + Engine.scene + ": " + string.Join(", ", Engine.objects.Where(g => g.tag == "Untagged").Select(g => g.name)));
+		Console.WriteLine("scene " + Engine.scene + ": " + string.Join(", ", Engine.objects.Where(g => g.tag == "Untagged").Select(Name)));
 		Console.WriteLine("  buttons: " + string.Join(", ", GUI.buttons.Select(b => b.Key)));
 		foreach (GUIText t in Engine.All().Select(g => g.GetComponent<GUIText>()).Where(t => t != null && t.enabled)) {
 			Console.WriteLine("  " + t.gameObject.name + ": " + t.text);
@@ -77,13 +73,18 @@ public static class Program {
 			Console.WriteLine("  sounds: " + string.Join(", ", AudioSource.oneShots.Select(c => c.name)));
 			AudioSource.oneShots.Clear();
 		}
-		Console.WriteLine("  saved: " + string.Join(", ", new[] { "totalRun", "myBestRun", "isSound", "carTrack", "TerrainTrack" }.Select(k => k + " " + PlayerPrefs.GetString(k))));
+		Console.WriteLine("  saved: " + string.Join(", ", new[] { "totalRun", "myBestRun", "isSound", "carTrack", "TerrainTrack" }.Where(k => PlayerPrefs.GetString(k) != "").Select(k => k + " " + PlayerPrefs.GetString(k))));
 		foreach (GameObject g in Engine.objects.Where(g => g.tag != "Untagged")) {
-			Transform body = g.transform.Find("carBody");
 			Vector3 p = g.transform.position;
 			Quaternion q = g.transform.rotation;
-			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0} {1}{2} at ({3:0.0}, {4:0.0}, {5:0.0}) yaw {6:0}",
-				g.tag, g.name, body == null ? "" : " " + body.renderer.material.mainTexture.name, p.x, p.y, p.z, Math.Atan2(q.y, q.w) * 360 / Math.PI));
+			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "  {0} {1} at ({2:0.0}, {3:0.0}, {4:0.0}) yaw {5:0}",
+				g.tag, Name(g), p.x, p.y, p.z, Math.Atan2(q.y, q.w) * 360 / Math.PI));
 		}
+	}
+
+	// A car is shown with its body's texture.
+	static string Name(GameObject g) {
+		Transform body = g.transform.Find("carBody");
+		return body == null ? g.name : g.name + " " + body.renderer.material.mainTexture.name;
 	}
 }

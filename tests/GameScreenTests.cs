@@ -1,54 +1,9 @@
-using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The engine's state is static, so the tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
-/// <summary>
-/// The jobs of the game screen (scene "Fisrt", moveCar), each run through the example's scenes,
-/// loop and commands. Each test is a new launch: cleared saved values, a seeded Random, and the
-/// scripts' static state as the engine starts it.
-/// </summary>
-public class GameScreenTests {
-	protected readonly StringWriter screen = new StringWriter();
-
-	public GameScreenTests() {
-		PlayerPrefs.DeleteAll();
-		UnityEngine.Random.InitState(1);
-		moveCar.isGameRunning = false;
-		moveCar.isGameOver = false;
-		moveCar.frameCount = 0;
-		Engine.objects.Clear();
-		Input.horizontal = 0;
-		Input.acceleration = new Vector3(0, 0, 0);
-		Application.platform = RuntimePlatform.LinuxPlayer;
-		Console.SetOut(screen);
-		Console.SetError(TextWriter.Null);
-	}
-
-	protected static T Script<T>() where T : MonoBehaviour {
-		return Engine.All().Select(g => g.GetComponent<T>()).FirstOrDefault(s => s != null);
-	}
-
-	protected static string[] Buttons() {
-		return GUI.buttons.Select(b => b.Key).ToArray();
-	}
-
-	protected static int Tagged(string tag) {
-		return Engine.objects.Count(g => g.tag == tag);
-	}
-
-	// Runs frame by frame through the example until the run ends, at most limit frames.
-	protected static void RunUntilCrash(int limit) {
-		for (int i = 0; i < limit && !moveCar.isGameOver; i++) {
-			Program.Command("run 1");
-		}
-		Assert.True(moveCar.isGameOver, "no crash in " + limit + " frames");
-	}
-
+/// <summary>The jobs of the game screen (scene "Fisrt", moveCar).</summary>
+public class GameScreenTests : LaunchedGame {
 	[Fact]
 	public void PlayStartsARunWithTheSavedCarAndRoadThatSpeedsUpAndCountsMiles() {
 		PlayerPrefs.SetInt("carTrack", 5);
@@ -63,7 +18,8 @@ public class GameScreenTests {
 
 		Program.Command("click play");
 		Assert.True(moveCar.isGameRunning);
-		Program.Command("run 50");
+		// The click's frame starts the run; the frame after it is the run's first.
+		Program.Command("run 49");
 		Assert.Equal(2f, game.speed, 3);
 		Assert.Equal(18 + 0.04f * 49 * 50 / 2, car.transform.position.z, 1);
 		// The sound is off at the first launch, so no change-song button shows during the run.
@@ -206,7 +162,6 @@ public class GameScreenTests {
 		AudioSource music = Script<moveCar>().audio;
 		Program.Command("click sound");
 		Program.Command("click play");
-		Program.Command("run 1");
 		Assert.Equal(new[] { "changeSongBtnTexture" }, Buttons());
 		AudioClip before = music.clip;
 		Program.Command("click change");
