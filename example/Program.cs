@@ -1,5 +1,6 @@
 // The start: a console host that plays the engine's part for the game's scripts. It loads scene
-// "Fisrt" on an 800 x 480 screen, draws its first frame, then reads commands from standard input until its end or quit:
+// "Fisrt" on an 800 x 480 screen, draws its first frame, then reads commands from standard input
+// until its end or quit:
 //   click NAME  presses, in the next frame, the button drawn under that name (the start of its
 //               text or of its texture's name), then runs one more frame that draws what it did
 //   steer X     holds the Horizontal axis at X, from -1 to 1, and tilts the device the same way
@@ -7,6 +8,7 @@
 // and prints the screen after each. An optional argument names the platform, such as Android.
 // The player log (Debug.Log) goes to standard error.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
@@ -39,8 +41,9 @@ public static class Program {
 		string arg = words.Length > 1 ? words[1].Trim() : "";
 		float x;
 		int n;
-		if (verb == "click" && arg != "" && GUI.buttons.Any(b => b.Key.StartsWith(arg, StringComparison.OrdinalIgnoreCase))) {
-			Rect r = GUI.buttons.First(b => b.Key.StartsWith(arg, StringComparison.OrdinalIgnoreCase)).Value;
+		KeyValuePair<string, Rect> button = GUI.buttons.FirstOrDefault(b => arg != "" && b.Key.StartsWith(arg, StringComparison.OrdinalIgnoreCase));
+		if (verb == "click" && button.Key != null) {
+			Rect r = button.Value;
 			Engine.click = new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
 			Engine.Frame();
 			Engine.Frame();

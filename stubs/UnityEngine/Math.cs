@@ -33,7 +33,7 @@ namespace UnityEngine {
 			this.w = w;
 		}
 
-		internal static Quaternion identity = new Quaternion(0, 0, 0, 1);
+		internal static readonly Quaternion identity = new Quaternion(0, 0, 0, 1);
 
 		/// <summary>Degrees about z, then x, then y, as the engine turns Euler angles.</summary>
 		internal static Quaternion Euler(float x, float y, float z) {

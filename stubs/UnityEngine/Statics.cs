@@ -33,7 +33,7 @@ namespace UnityEngine {
 
 	/// <summary>Saved values, kept between launches in one plain file of key-tab-value lines.</summary>
 	public static class PlayerPrefs {
-		public static string path = "PlayerPrefs.txt";
+		const string path = "PlayerPrefs.txt";
 		static Dictionary<string, string> values;
 
 		static Dictionary<string, string> Values {
