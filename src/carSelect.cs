@@ -245,6 +245,7 @@ public AudioClip myAudio1;
 				if(a.transform.position.x < -10){
 					myArrList.Remove(a);
 					Destroy(a);
+					i--;
 				}
 
 				}
@@ -265,6 +266,7 @@ public AudioClip myAudio1;
 				if(a.transform.position.x > 10){
 					myArrList.Remove(a);
 					Destroy(a);
+					i--;
 				}
 				
 				}

@@ -366,6 +366,7 @@ public class finalMoveCar : MonoBehaviour
 					{
 						Destroy(tempObj);
 						myObstacleArrList.RemoveAt(i);
+						i--;
 					}
 				}
 			}

@@ -339,6 +339,7 @@ public class moveCar: UnityEngine.MonoBehaviour
   				{
   					UnityEngine.Object.Destroy(obj);
   					myObstacleArrList.RemoveAt(i);
+  					--i;
   				}
   			}
   			++i;

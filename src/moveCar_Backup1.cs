@@ -205,11 +205,12 @@ public class moveCar_Backup1 : MonoBehaviour {
 				var _ob4 = (myObstacleArrList[m] as GameObject);
 				if(!(_ob4==null)){
 					if(_ob4.tag=="enemyCar")_ob4.transform.position=new Vector3(_ob4.transform.position.x,_ob4.transform.position.y,_ob4.transform.position.z+speed/1.5f);
-					// After RemoveAt, the next element slides into index m and is not checked
-					// again until the next frame.
+					// After RemoveAt, the next element slides into index m, so m steps back to
+					// check it in this frame.
 					if(_ob4.transform.position.z<myCar.transform.position.z-10){
 						Destroy(_ob4);
 						myObstacleArrList.RemoveAt(m);
+						m--;
 					}
 				}
 			}
