@@ -22,6 +22,8 @@ public class finalMoveCar : MonoBehaviour
 	public float speed;
 	public float rotateSpeed = 6;
 	public float maxSpeed = 4.0f;
+	// Set by a press that raised the cap, so only its release takes the 10 off.
+	bool pressCounted;
 	[System.NonSerialized]
 	public static int frameCount;
 	/// <summary>
@@ -182,17 +184,19 @@ public class finalMoveCar : MonoBehaviour
 	public virtual void  Update (){
 		
 
-		// Pressing the button adds 10 to maxSpeed and releasing it removes 10. A press and its
-		// release must both land after frame 10, or the offsets will not cancel.
+		// Pressing the button after frame 10 adds 10 to maxSpeed and releasing it removes those 10
+		// again, so the offsets cancel.
 		if(frameCount>10)
 		{
 			if(Input.GetMouseButtonDown(0))
 			{
 				maxSpeed+=10;
+				pressCounted=true;
 			}
-			if(Input.GetMouseButtonUp(0))
+			if(Input.GetMouseButtonUp(0) && pressCounted)
 			{
 				maxSpeed-=10;
+				pressCounted=false;
 			}
 			
 		}

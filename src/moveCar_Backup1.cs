@@ -21,6 +21,8 @@ public class moveCar_Backup1 : MonoBehaviour {
 	public float speed;
 	public float rotateSpeed;
 	public float maxSpeed;
+	// Set by a press that raised the cap, so only its release takes the 15 off.
+	bool pressCounted;
 	[System.NonSerialized]
 	public static int frameCount;
 	public Vector3 originalPosition;
@@ -106,12 +108,14 @@ public class moveCar_Backup1 : MonoBehaviour {
 			if(mouseButtonDown0)
 			{
 				maxSpeed=maxSpeed+15;
+				pressCounted=true;
 				Debug.Log("touch began");
 			}
 			var mouseButtonUp0 = Input.GetMouseButtonUp(0);
-			if(mouseButtonUp0)
+			if(mouseButtonUp0 && pressCounted)
 			{
 				maxSpeed=maxSpeed-15;
+				pressCounted=false;
 				Debug.Log("touch ended");
 			}
 		}
