@@ -102,6 +102,7 @@ public class finalMoveCar : MonoBehaviour
 		frameCount = 0;
 		speed = 0;
 		maxSpeed = 4.0f;
+		diffSetting = 500;
 		playButtonText = "Play Again";
 		isGameOver = false;
 		isGameRunning = true;

@@ -114,6 +114,8 @@ public class moveCar: UnityEngine.MonoBehaviour
   	frameCount = 0;
   	speed = 0;
   	maxSpeed = 4.0f;
+  	diffSetting = 500;
+  	staticObjSetting = 220;
   	playButtonText = "Play Again";
   	isGameOver = false;
   	isGameRunning = true;

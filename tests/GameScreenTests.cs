@@ -121,6 +121,10 @@ public class GameScreenTests : LaunchedGame {
 		Program.Command("click play");
 		Assert.True(moveCar.isGameRunning);
 		Assert.Equal(0, Tagged("enemyCar") + Tagged("enemyStand"));
+		// The run passed frame 1000, and the new one starts at the first spawn gaps again.
+		Assert.True(miles > 2);
+		Assert.Equal(500, game.diffSetting);
+		Assert.Equal(220, game.staticObjSetting);
 	}
 
 	[Fact]
