@@ -134,9 +134,10 @@ public class moveCar: UnityEngine.MonoBehaviour
     // The GUI is laid out for a 320-pixel-tall screen. For example, a 640-pixel-tall screen gives
     // myScale 2, so a 150x40 button becomes 300x80.
     myScale = scale / 320;
-    if (UnityEngine.PlayerPrefs.GetString("isSound") == null)
+    if (UnityEngine.PlayerPrefs.GetString("isSound") == "")
     {
       UnityEngine.PlayerPrefs.SetString("isSound", "true");
+      isSound = 1;
     }
     else
     {

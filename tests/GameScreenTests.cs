@@ -22,8 +22,8 @@ public class GameScreenTests : LaunchedGame {
 		Program.Command("run 49");
 		Assert.Equal(2f, game.speed, 3);
 		Assert.Equal(18 + 0.04f * 49 * 50 / 2, car.transform.position.z, 1);
-		// The sound is off at the first launch, so no change-song button shows during the run.
-		Assert.Empty(Buttons());
+		// The sound is on at the first launch, so the change-song button shows during the run.
+		Assert.Equal(new[] { "changeSongBtnTexture" }, Buttons());
 		Program.Command("run 150");
 		Assert.Equal(4f, game.speed, 3);
 		Assert.Equal("0.4 Miles", game.myRunText.text);
@@ -100,7 +100,6 @@ public class GameScreenTests : LaunchedGame {
 	public void ACrashEndsTheRunShowsAnAdAndSavesTheTotalAndBest() {
 		Program.Start();
 		moveCar game = Script<moveCar>();
-		Program.Command("click sound");
 		Program.Command("click play");
 		RunUntilCrash(5000);
 		float miles = float.Parse(game.myRunText.text.Split(' ')[0]);
@@ -131,6 +130,7 @@ public class GameScreenTests : LaunchedGame {
 	public void AShorterRunAddsToTheTotalAndLeavesTheBest() {
 		PlayerPrefs.SetFloat("totalRun", 30);
 		PlayerPrefs.SetFloat("myBestRun", 50);
+		PlayerPrefs.SetString("isSound", "false");
 		Program.Start();
 		moveCar game = Script<moveCar>();
 		Program.Command("click play");
@@ -138,33 +138,34 @@ public class GameScreenTests : LaunchedGame {
 		float miles = float.Parse(game.myRunText.text.Split(' ')[0]);
 		Assert.Equal(30 + miles, PlayerPrefs.GetFloat("totalRun"), 3);
 		Assert.Equal(50, PlayerPrefs.GetFloat("myBestRun"));
-		// The sound is off, so the ad's end does not resume the music.
+		// The sound is saved off, so the ad's end does not resume the music.
 		Assert.False(game.audio.isPlaying);
 	}
 
 	[Fact]
 	public void TheSoundButtonTogglesTheMusicAndSavesTheChoiceForTheNextLoad() {
+		// The first launch has no saved choice: the sound is on, and saved so.
 		Program.Start();
 		moveCar game = Script<moveCar>();
-		Assert.False(game.audio.isPlaying);
-		Program.Command("click soundOff");
 		Assert.True(game.audio.isPlaying);
 		Assert.Equal("true", PlayerPrefs.GetString("isSound"));
-		Program.Start();
-		Assert.Equal(1, Script<moveCar>().isSound);
-		Assert.True(Script<moveCar>().audio.isPlaying);
 		Program.Command("click soundOn");
-		Assert.False(Script<moveCar>().audio.isPlaying);
+		Assert.False(game.audio.isPlaying);
 		Assert.Equal("false", PlayerPrefs.GetString("isSound"));
 		Program.Start();
 		Assert.Equal(0, Script<moveCar>().isSound);
+		Assert.False(Script<moveCar>().audio.isPlaying);
+		Program.Command("click soundOff");
+		Assert.True(Script<moveCar>().audio.isPlaying);
+		Assert.Equal("true", PlayerPrefs.GetString("isSound"));
+		Program.Start();
+		Assert.Equal(1, Script<moveCar>().isSound);
 	}
 
 	[Fact]
 	public void ChangeSongDuringARunPlaysAnotherClip() {
 		Program.Start();
 		AudioSource music = Script<moveCar>().audio;
-		Program.Command("click sound");
 		Program.Command("click play");
 		Assert.Equal(new[] { "changeSongBtnTexture" }, Buttons());
 		AudioClip before = music.clip;
