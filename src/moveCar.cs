@@ -95,9 +95,6 @@ public class moveCar: UnityEngine.MonoBehaviour
     diffSetting = 500;
     staticObjSetting = 220;
   }
-  static moveCar()
-  {
-  }
   public virtual void startGame()
   {
   	{
@@ -154,7 +151,7 @@ public class moveCar: UnityEngine.MonoBehaviour
     yPos = (int)(UnityEngine.Screen.height / 1.75f);
     if (UnityEngine.PlayerPrefs.GetFloat("totalRun") == null)
     {
-      UnityEngine.PlayerPrefs.SetFloat("totalRun", (float) 0);
+      UnityEngine.PlayerPrefs.SetFloat("totalRun", 0);
       totalRun = 0;
     }
     else
@@ -163,7 +160,7 @@ public class moveCar: UnityEngine.MonoBehaviour
     }
     if (UnityEngine.PlayerPrefs.GetFloat("myBestRun") == null)
     {
-      UnityEngine.PlayerPrefs.SetFloat("myBestRun", (float) 0);
+      UnityEngine.PlayerPrefs.SetFloat("myBestRun", 0);
     }
     isGameOver = false;
     originalPosition = transform.position;
@@ -499,7 +496,7 @@ public class moveCar: UnityEngine.MonoBehaviour
   			// Distance is the frame count divided by 500. For example, 1500 frames shows as 3
   			// miles.
   			myRun /= 500;
-  			myRunText.text = (string.Empty + myRun.ToString()) + " Miles";
+  			myRunText.text = myRun + " Miles";
   		}
   	}
   	if (isGameOver)
@@ -519,7 +516,7 @@ public class moveCar: UnityEngine.MonoBehaviour
   		if (myRun >= UnityEngine.PlayerPrefs.GetFloat("myBestRun"))
   		{
   			UnityEngine.PlayerPrefs.SetFloat("myBestRun", myRun);
-  			UnityEngine.Debug.Log(string.Empty + "best run" + (object) UnityEngine.PlayerPrefs.GetFloat("myBestRun"));
+  			UnityEngine.Debug.Log("best run" + UnityEngine.PlayerPrefs.GetFloat("myBestRun"));
   		}
   		// Resetting myRun to 0 means the totals are added only once, as long as nothing sets
   		// isGameOver again. Later frames then add 0 and skip the ad.
@@ -614,7 +611,7 @@ public class moveCar: UnityEngine.MonoBehaviour
   				isSound = 1;
   			}
   		}
-  		UnityEngine.Debug.Log(string.Empty + "myScale" + (object) myScale + "   " + (object) UnityEngine.Screen.height);
+  		UnityEngine.Debug.Log("myScale" + myScale + "   " + UnityEngine.Screen.height);
   		if (UnityEngine.GUI.Button(new UnityEngine.Rect((xPos - (200 * myScale)), yPos + (50 * myScale), 150 * myScale, 40 * myScale), carBtnTexture, "null"))
   		{
   			UnityEngine.Application.LoadLevel("carSelect");

@@ -3,7 +3,6 @@ using System.Collections;
 
 [System.Serializable]
 public class moveCar_Backup1 : MonoBehaviour {
-	static moveCar_Backup1(){}
 	public moveCar_Backup1()
 		{
 			playButtonText = "Play";
