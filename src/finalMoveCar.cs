@@ -107,10 +107,9 @@ public class finalMoveCar : MonoBehaviour
 		isGameOver = false;
 		isGameRunning = true;
 		this.otherObj.position = new Vector3(991.4496f, 1.45404f, 17.55628f);
-		int yOrientation = 0;
 		Quaternion tempOrient = this.otherObj.rotation;
 
-		tempOrient.y = yOrientation;
+		tempOrient.y = 0;
 		this.otherObj.rotation = tempOrient;
 	}
 	
@@ -391,16 +390,14 @@ public class finalMoveCar : MonoBehaviour
 			// yaw, so the car can never turn sideways or back.
 			if(myCar.transform.rotation.y > 0.3f)
 			{
-				var yRot = 0.3f;
 				var rotVar = myCar.transform.rotation;
-				rotVar.y = yRot;
+				rotVar.y = 0.3f;
 				myCar.transform.rotation = rotVar;
 			}
 			if(myCar.transform.rotation.y < -0.3f)
 			{
-				var yRot = -0.3f;
 				var rotVar = myCar.transform.rotation;
-				rotVar.y = yRot;
+				rotVar.y = -0.3f;
 				myCar.transform.rotation = rotVar;
 			}
 			
@@ -418,16 +415,14 @@ public class finalMoveCar : MonoBehaviour
 			// These checks keep the car between x=980.6 and x=1001.4.
 			if(myCar.transform.position.x < 980.5f)
 			{
-				var xPos = 980.6f;
 				Vector3 posVar = myCar.transform.position;
-				posVar.x = xPos;
+				posVar.x = 980.6f;
 				myCar.transform.position = posVar;
 			}
 			if(myCar.transform.position.x > 1001.5f)
 			{
-				var xPos = 1001.4f;
 				Vector3 posVar = myCar.transform.position;
-				posVar.x = xPos;
+				posVar.x = 1001.4f;
 				myCar.transform.position = posVar;
 			}
 			
@@ -437,16 +432,14 @@ public class finalMoveCar : MonoBehaviour
 			{
 				if(myCar.transform.rotation.y < -0.01f)
 				{
-					var yRot = myCar.transform.rotation.y + 0.03f;
 					var rotVar = myCar.transform.rotation;
-					rotVar.y = yRot;
+					rotVar.y = myCar.transform.rotation.y + 0.03f;
 					myCar.transform.rotation = rotVar;
 				}
 				else if(myCar.transform.rotation.y < 0)
 				{
-					var yRot = 0;
 					var rotVar = myCar.transform.rotation;
-					rotVar.y = yRot;
+					rotVar.y = 0;
 					myCar.transform.rotation = rotVar;
 				}
 			}
@@ -454,16 +447,14 @@ public class finalMoveCar : MonoBehaviour
 			{
 				if(myCar.transform.rotation.y > 0.01f)
 				{
-					var yRot = myCar.transform.rotation.y - 0.03f;
 					var rotVar = myCar.transform.rotation;
-					rotVar.y = yRot;
+					rotVar.y = myCar.transform.rotation.y - 0.03f;
 					myCar.transform.rotation = rotVar;
 				}
 				else if(myCar.transform.rotation.y > 0)
 				{
-					var yRot = 0;
 					var rotVar = myCar.transform.rotation;
-					rotVar.y = yRot;
+					rotVar.y = 0;
 					myCar.transform.rotation = rotVar;
 				}
 			}

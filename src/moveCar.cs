@@ -258,12 +258,10 @@ public class moveCar: UnityEngine.MonoBehaviour
   	if (myCar.transform.position.z - lastZPos <= diffSetting)
   	{return;
   	}
-  	float xStart0;
-  	float rand;
   	// The integer overload of Random.Range excludes its maximum, so the lateral offset is a whole
   	// number from -8 to 7.
-  	xStart0 = UnityEngine.Random.Range(-8, 8);
-  	rand = UnityEngine.Random.Range(0, 100);
+  	float xStart0 = UnityEngine.Random.Range(-8, 8);
+  	float rand = UnityEngine.Random.Range(0, 100);
   	// The spawn point is reset here, so the distance for the next spawn is counted from this car.
   	lastZPos = myCar.transform.position.z;
   	if (rand < 51)
@@ -301,11 +299,9 @@ public class moveCar: UnityEngine.MonoBehaviour
   	if (UnityEngine.Random.Range(0, 100) >= 50)
   	{return;
   	}
-  	UnityEngine.GameObject e;
-  	e = null;
   	// Both branches place the obstacle 250 units ahead of the car. They differ only in x: 1000
   	// puts it on one roadside and 984 on the other.
-  	e = UnityEngine.Random.Range(0, 100) < 50 ? ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(myStaticObstacleArr[UnityEngine.Random.Range(1, 4)] as UnityEngine.GameObject, new UnityEngine.Vector3(1000, 1, myCar.transform.position.z + 250), originalRotation)) : ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(myStaticObstacleArr[UnityEngine.Random.Range(1, 4)] as UnityEngine.GameObject, new UnityEngine.Vector3(984, 1, myCar.transform.position.z + 250), originalRotation));
+  	UnityEngine.GameObject e = UnityEngine.Random.Range(0, 100) < 50 ? ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(myStaticObstacleArr[UnityEngine.Random.Range(1, 4)] as UnityEngine.GameObject, new UnityEngine.Vector3(1000, 1, myCar.transform.position.z + 250), originalRotation)) : ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(myStaticObstacleArr[UnityEngine.Random.Range(1, 4)] as UnityEngine.GameObject, new UnityEngine.Vector3(984, 1, myCar.transform.position.z + 250), originalRotation));
   	e.tag = "enemyStand";
   	myObstacleArrList.Add(e);
   	e.transform.Rotate(new UnityEngine.Vector3(0, UnityEngine.Random.Range(0, 360), 0));
@@ -537,7 +533,6 @@ public class moveCar: UnityEngine.MonoBehaviour
   			instantiateStaticObj();
   		}
   		moveAllObjects();
-  		float newMyS;
   		// When the car is 1000 to 1200 units into the current terrain tile, the next tile is
   		// placed 2000 units further on. The previous tile is destroyed once the car is 2800 units
   		// past its start.
@@ -545,7 +540,7 @@ public class moveCar: UnityEngine.MonoBehaviour
   		{
   			if (myCar.transform.position.z < myT.transform.position.z + 1200)
   			{
-  				newMyS = myT.transform.position.z;
+  				float newMyS = myT.transform.position.z;
   				myTold = myT;
   				myT = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(myTerrainArr[myTerrainTrack] as UnityEngine.GameObject, new UnityEngine.Vector3(0, 0, newMyS + 2000), originalRotation);
   			}

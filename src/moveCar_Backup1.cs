@@ -103,15 +103,13 @@ public class moveCar_Backup1 : MonoBehaviour {
 		// from also counting as a speed-up press.
 		if(frameCount > 10)
 		{
-			var mouseButtonDown0 = Input.GetMouseButtonDown(0);
-			if(mouseButtonDown0)
+			if(Input.GetMouseButtonDown(0))
 			{
 				maxSpeed=maxSpeed+15;
 				pressCounted=true;
 				Debug.Log("touch began");
 			}
-			var mouseButtonUp0 = Input.GetMouseButtonUp(0);
-			if(mouseButtonUp0 && pressCounted)
+			if(Input.GetMouseButtonUp(0) && pressCounted)
 			{
 				maxSpeed=maxSpeed-15;
 				pressCounted=false;
@@ -255,9 +253,8 @@ public class moveCar_Backup1 : MonoBehaviour {
 			}
 			if(myCar.transform.position.x<981){
 				if(myCar.transform.rotation.y<-0.01f){
-					var temRo=myCar.transform.rotation.y+0.03f;
 					var tempRot2=myCar.transform.rotation;
-					tempRot2.y=temRo;
+					tempRot2.y=myCar.transform.rotation.y+0.03f;
 					myCar.transform.rotation=tempRot2;
 				}
 				else if(myCar.transform.rotation.y<0){
@@ -268,9 +265,8 @@ public class moveCar_Backup1 : MonoBehaviour {
 			}
 			if(myCar.transform.position.x>1001){
 				if(myCar.transform.rotation.y>0.01f){
-					var temRo5=myCar.transform.rotation.y-0.03f;
 					var tempRot4=myCar.transform.rotation;
-					tempRot4.y=temRo5;
+					tempRot4.y=myCar.transform.rotation.y-0.03f;
 					myCar.transform.rotation=tempRot4;
 				}
 				else if(myCar.transform.rotation.y>0){
