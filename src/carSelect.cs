@@ -204,18 +204,18 @@ public AudioClip myAudio1;
 					carTrack --;
 					
 					// Mirror of Next: the new pair spawns at x=-10 and slides right.
-					GameObject	b2 = 	(GameObject) Instantiate (myCube, new Vector3 (-10, 0.75f, -4), originalRotation);
+					GameObject	b1 = 	(GameObject) Instantiate (myCube, new Vector3 (-10, 0.75f, -4), originalRotation);
 
+					
+					myArrList.Add (b1);
+					
+					GameObject	b2 = 	(GameObject) Instantiate (myCarArr[carTrack] as GameObject, new Vector3 (-10, 0.75f, -4), originalRotation);
+					
+					b2.transform.localScale = new Vector3 (b2.transform.localScale.x/2,b2.transform.localScale.y/2,b2.transform.localScale.z/2);
 					
 					myArrList.Add (b2);
 					
-					GameObject	b = 	(GameObject) Instantiate (myCarArr[carTrack] as GameObject, new Vector3 (-10, 0.75f, -4), originalRotation);
-					
-					b.transform.localScale = new Vector3 (b.transform.localScale.x/2,b.transform.localScale.y/2,b.transform.localScale.z/2);
-					
-					myArrList.Add (b);
-					
-					b.transform.Find("carBody").renderer.material.mainTexture = myTextureArr [carTrack] as Texture;
+					b2.transform.Find("carBody").renderer.material.mainTexture = myTextureArr [carTrack] as Texture;
 					myTweenVar = 2;
 				}
 			}

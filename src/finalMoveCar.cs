@@ -149,23 +149,23 @@ public class finalMoveCar : MonoBehaviour
 		texturesArray.Add (truckTexture7);
 		texturesArray.Add (truckTexture8);
 		
-		int randomCar=0;
+		int track=0;
 
 		// GetInt returns an int, so this null test is never true and the else branch always runs.
 		if(PlayerPrefs.GetInt("carTrack")==null)
 		{
-			randomCar = 0;
-			PlayerPrefs.SetInt("carTrack",randomCar );
+			track = 0;
+			PlayerPrefs.SetInt("carTrack",track );
 		}
 		else
 		{
-			randomCar=PlayerPrefs.GetInt("carTrack");
+			track=PlayerPrefs.GetInt("carTrack");
 		}
 		myT = (GameObject) Instantiate(myTerrain1, new Vector3(0, 0, 0), originalRotation); 
 		
 		// The saved index picks both the model here and the body texture below, so one stored
 		// value selects both.
-		myCar = (GameObject) Instantiate((GameObject) carsArray[randomCar], new Vector3(992, 2, 18), originalRotation);
+		myCar = (GameObject) Instantiate((GameObject) carsArray[track], new Vector3(992, 2, 18), originalRotation);
 		myCar.rigidbody.collisionDetectionMode = CollisionDetectionMode.Continuous;
 		myCar.tag = "myCar";
 		myWheel1 = GameObject.Find ("Right_Rear");
@@ -173,7 +173,7 @@ public class finalMoveCar : MonoBehaviour
 		myWheel3 = GameObject.Find ("Left_Rear");
 		myWheel4 = GameObject.Find ("Left_Front");
 
-		myCar.transform.Find("carBody").renderer.material.mainTexture = (Texture) texturesArray[randomCar];
+		myCar.transform.Find("carBody").renderer.material.mainTexture = (Texture) texturesArray[track];
 		
 		// This is the reference point for the spawn-distance check in Update.
 		lastZPos = myCar.transform.position.z;

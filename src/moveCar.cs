@@ -103,8 +103,8 @@ public class moveCar: UnityEngine.MonoBehaviour
   		{
   			// RemoveAt(i) with i fixed at 0 shifts the next element into slot 0, so this loop
   			// destroys every tracked obstacle until the list is empty.
-  			object m = myObstacleArrList[i];
-  			UnityEngine.Object.Destroy(m as UnityEngine.Object);
+  			object obstacle = myObstacleArrList[i];
+  			UnityEngine.Object.Destroy(obstacle as UnityEngine.Object);
   			myObstacleArrList.RemoveAt(i);
   		}
   	}
@@ -260,35 +260,35 @@ public class moveCar: UnityEngine.MonoBehaviour
   	}
   	// The integer overload of Random.Range excludes its maximum, so the lateral offset is a whole
   	// number from -8 to 7.
-  	float xStart0 = UnityEngine.Random.Range(-8, 8);
+  	float xOffset = UnityEngine.Random.Range(-8, 8);
   	float rand = UnityEngine.Random.Range(0, 100);
   	// The spawn point is reset here, so the distance for the next spawn is counted from this car.
   	lastZPos = myCar.transform.position.z;
   	if (rand < 51)
   	{
-  		UnityEngine.GameObject e2 = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(enemyCar1, new UnityEngine.Vector3(992 + xStart0, 0, myCar.transform.position.z + 250), originalRotation);
-  		e2.tag = "enemyCar";
+  		UnityEngine.GameObject enemy1 = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(enemyCar1, new UnityEngine.Vector3(992 + xOffset, 0, myCar.transform.position.z + 250), originalRotation);
+  		enemy1.tag = "enemyCar";
   		// Range(1, 4) picks texture indices 1 to 3.
-  		e2.transform.Find("carBody").renderer.material.mainTexture = myTextureArr[UnityEngine.Random.Range(1, 4)] as UnityEngine.Texture;
-  		myObstacleArrList.Add(e2);
+  		enemy1.transform.Find("carBody").renderer.material.mainTexture = myTextureArr[UnityEngine.Random.Range(1, 4)] as UnityEngine.Texture;
+  		myObstacleArrList.Add(enemy1);
   		// Cars spawned on the x >= 992 side are turned 180 degrees. moveAllObjects uses the same
   		// 992 test to give them the slower speed/8 drift instead of speed/2.
-  		if (e2.transform.position.x >= 992)
+  		if (enemy1.transform.position.x >= 992)
   		{
-  			e2.transform.Rotate(e2.transform.rotation.x, 180, e2.transform.rotation.z);
+  			enemy1.transform.Rotate(enemy1.transform.rotation.x, 180, enemy1.transform.rotation.z);
   		}
   	}
   	else
   	{
   		{
-  			UnityEngine.GameObject e1 = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(enemyCar2, new UnityEngine.Vector3(992 + xStart0, 0.4f, myCar.transform.position.z + 250), originalRotation);
-  			e1.tag = "enemyCar";
+  			UnityEngine.GameObject enemy2 = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(enemyCar2, new UnityEngine.Vector3(992 + xOffset, 0.4f, myCar.transform.position.z + 250), originalRotation);
+  			enemy2.tag = "enemyCar";
   			// Range(5, 12) picks texture indices 5 to 11.
-  			e1.transform.Find("carBody").renderer.material.mainTexture = myTextureArr[UnityEngine.Random.Range(5, 12)] as UnityEngine.Texture;
-  			myObstacleArrList.Add(e1);
-  			if (e1.transform.position.x >= 992)
+  			enemy2.transform.Find("carBody").renderer.material.mainTexture = myTextureArr[UnityEngine.Random.Range(5, 12)] as UnityEngine.Texture;
+  			myObstacleArrList.Add(enemy2);
+  			if (enemy2.transform.position.x >= 992)
   			{
-  				e1.transform.Rotate(e1.transform.rotation.x, 180, e1.transform.rotation.z);
+  				enemy2.transform.Rotate(enemy2.transform.rotation.x, 180, enemy2.transform.rotation.z);
   			}
   		}
   	}
@@ -344,14 +344,14 @@ public class moveCar: UnityEngine.MonoBehaviour
   }
   public virtual void handlePlayerCar()
   {
-  	float xStart = UnityEngine.Input.GetAxis("Horizontal");
+  	float axis = UnityEngine.Input.GetAxis("Horizontal");
   	if (UnityEngine.Application.platform == UnityEngine.RuntimePlatform.IPhonePlayer || UnityEngine.Application.platform == UnityEngine.RuntimePlatform.Android)
   	{
   		// On phones, the tilt of the device replaces the horizontal axis. The sign is flipped to
   		// match the keyboard direction.
-  		xStart = UnityEngine.Input.acceleration.x * -1;
+  		axis = UnityEngine.Input.acceleration.x * -1;
   	}
-  	myCar.transform.Rotate(0, -xStart * rotateSpeed, 0);
+  	myCar.transform.Rotate(0, -axis * rotateSpeed, 0);
   	// The quaternion's y component is clamped directly to the range -0.3 to 0.3. This limits how
   	// far the car can turn away from straight ahead.
   	if (myCar.transform.rotation.y > 0.3f)
@@ -540,9 +540,9 @@ public class moveCar: UnityEngine.MonoBehaviour
   		{
   			if (myCar.transform.position.z < myT.transform.position.z + 1200)
   			{
-  				float newMyS = myT.transform.position.z;
+  				float tileZ = myT.transform.position.z;
   				myTold = myT;
-  				myT = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(myTerrainArr[myTerrainTrack] as UnityEngine.GameObject, new UnityEngine.Vector3(0, 0, newMyS + 2000), originalRotation);
+  				myT = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(myTerrainArr[myTerrainTrack] as UnityEngine.GameObject, new UnityEngine.Vector3(0, 0, tileZ + 2000), originalRotation);
   			}
   		}
   		if (myTold != null)

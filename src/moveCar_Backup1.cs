@@ -226,9 +226,9 @@ public class moveCar_Backup1 : MonoBehaviour {
 				myCar.transform.rotation=tempRot;
 			}
 			if(myCar.transform.rotation.y<-.3f){
-				var zomRot=myCar.transform.rotation;
-				zomRot.y=-0.3f;
-				myCar.transform.rotation=zomRot;
+				var tempRot=myCar.transform.rotation;
+				tempRot.y=-0.3f;
+				myCar.transform.rotation=tempRot;
 			}
 			var forward=myCar.transform.TransformDirection(Vector3.forward);
 			var speedSet=speed/6;
@@ -247,9 +247,9 @@ public class moveCar_Backup1 : MonoBehaviour {
 				myCar.transform.position=tempPos;
 			}
 			if(myCar.transform.position.x>1001.5){
-				var tempPo=myCar.transform.position;
-				tempPo.x=1001.4f;
-				myCar.transform.position=tempPo;
+				var tempPos=myCar.transform.position;
+				tempPos.x=1001.4f;
+				myCar.transform.position=tempPos;
 			}
 			if(myCar.transform.position.x<981){
 				if(myCar.transform.rotation.y<-0.01f){
